@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// This implements a BGRenderingBehaviour Component
+/// </summary>
+public class BGRenderingBehaviour : BGRenderingAbstractBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// This implements a MultiTargetBehaviour Component
+/// </summary>
+public class MultiTargetBehaviour : MultiTargetAbstractBehaviour
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// This implements a TextRecoBehaviour Component
+/// </summary>
+public class TextRecoBehaviour : TextRecoAbstractBehaviour
+{
+}
