@@ -22,15 +22,23 @@ namespace UnityEngine
         /// <summary>The first live component of this type or a subclass of it, else null.</summary>
         public static Object FindObjectOfType(Type type)
         {
+            Object[] found = FindObjectsOfType(type);
+            return found.Length == 0 ? null : found[0];
+        }
+
+        /// <summary>Every live component of this type or a subclass of it.</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            List<Object> found = new List<Object>();
             foreach (GameObject go in Player.objects)
             {
                 foreach (Component c in go.components)
                 {
                     if (type.IsInstanceOfType(c))
-                        return c;
+                        found.Add(c);
                 }
             }
-            return null;
+            return found.ToArray();
         }
 
         public override string ToString()
