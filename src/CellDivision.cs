@@ -110,7 +110,7 @@ public class CellDivision : BaseObject {
 				
 				Implementation imp = Tools.getGameObject ("Implantation_v3-b").GetComponent<Implementation> ();
 				imp.showImplementation ();
-				StageMgr.sharedMgr ().gameStage = KGameStage.stage_implementation1;
+				StageMgr.sharedMgr ().gameStage = KGameStage.stage_implementation2;
 		}
 
 		//========ANI ==============

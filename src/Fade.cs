@@ -75,7 +75,7 @@ public class Fade : Action {
 										}
 								} else if (_fType == KFadeType.kfadeInOut) {
 										color.a += Time.deltaTime / _duration;
-										if (color.a <= 0.0f) {
+										if (color.a >= 1.0f) {
 												_fType = KFadeType.kfadeOut;
 										}
 								}

@@ -35,6 +35,9 @@ public class Scale : Action {
 	{
 			_target = t;
 			_duration = dt;
+			_nsx = sx;
+			_nsy = sy;
+			_nsz = 0;
 			_used_Dt = dt;
 	}
 
@@ -42,6 +45,9 @@ public class Scale : Action {
 	{
 			_target = t;
 			_duration = dt;
+			_nsx = transform.localScale.x + sx;
+			_nsy = transform.localScale.y + sy;
+			_nsz = 0;
 			_used_Dt = dt;
 	}
 

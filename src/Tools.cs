@@ -142,6 +142,7 @@ public class Tools  {
 		Shader s = Shader.Find(sh);
 		
 		foreach (Material m in r.materials) {
+			m.shader = s;
 		}
 
 	}
