@@ -19,6 +19,14 @@ public class JobTests
                 Assert.False(Shown(part), part);
     }
 
+    /// <summary>Within 0.8 s the button's texture turns between the plain one and its highlight.</summary>
+    static void AssertBlinks(string style, string texture)
+    {
+        string before = Background(style);
+        Do("wait 0.8");
+        Assert.Equal(new[] { texture, texture + "_highlight" }, new SortedSet<string> { before, Background(style) });
+    }
+
     [Fact]
     public void Splash_LaysOutForTheScreenThenLoadsLevel1After2Seconds()
     {
@@ -75,10 +83,7 @@ public class JobTests
         Assert.True(Alpha("Text-zygotev2") >= 1f);
         Do("wait 5.5");
         Assert.Equal(KGameStage.stage_felization_end, Stage);
-        string before = Background("btnCellState");
-        Do("wait 0.8");
-        string after = Background("btnCellState");
-        Assert.Equal(new[] { "orange", "orange_highlight" }, new SortedSet<string> { before, after });
+        AssertBlinks("btnCellState", "orange");
         NoErrors();
     }
 
@@ -107,9 +112,7 @@ public class JobTests
         Assert.True(Alpha("Text-implantationv2") >= 1f);
         Do("wait 5");
         Assert.Equal(KGameStage.stage_implementation_end, Stage);
-        string before = Background("bornState");
-        Do("wait 0.8");
-        Assert.Equal(new[] { "green", "green_highlight" }, new SortedSet<string> { before, Background("bornState") });
+        AssertBlinks("bornState", "green");
         NoErrors();
     }
 
@@ -189,6 +192,7 @@ public class JobTests
         Assert.IsType<AndroidUnityPlayer>(Get<QCARBehaviour>("ARCamera").mAndroidUnityPlayer);
         Assert.IsType<ImageTargetBehaviour>(Get<TrackableBehaviour>("ImageTarget"));
         IBehaviourComponentFactory factory = BehaviourComponentFactory.Instance;
+        Assert.IsType<VuforiaBehaviourComponentFactory>(factory);
         GameObject go = new GameObject("added");
         Assert.IsType<VirtualButtonBehaviour>(factory.AddVirtualButtonBehaviour(go));
         Assert.IsType<TurnOffBehaviour>(factory.AddTurnOffBehaviour(go));

@@ -111,11 +111,11 @@ public class RuleTests
         Open();
         GameObject root = new GameObject("root");
         Renderer rootRenderer = root.AddComponent<MeshRenderer>();
-        rootRenderer.sharedMaterials = new[] { Placeholder(new Color(1f, 0f, 0f)), Placeholder(new Color(0f, 1f, 0f)) };
+        rootRenderer.sharedMaterials = new[] { Placeholder(new Color(1f, 0f, 0f, 1f)), Placeholder(new Color(0f, 1f, 0f, 1f)) };
         GameObject child = new GameObject("child");
         child.transform.parent = root.transform;
         Renderer childRenderer = child.AddComponent<MeshRenderer>();
-        childRenderer.sharedMaterial = Placeholder(new Color(0f, 0f, 1f));
+        childRenderer.sharedMaterial = Placeholder(new Color(0f, 0f, 1f, 1f));
         GameObject grandchild = new GameObject("child");
         grandchild.transform.parent = child.transform;
 

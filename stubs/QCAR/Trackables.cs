@@ -23,8 +23,9 @@ public abstract class TrackableBehaviour : MonoBehaviour
 
     private readonly List<ITrackableEventHandler> handlers = new List<ITrackableEventHandler>();
 
+    private Status status;
+
     public string TrackableName { get; set; }
-    public Status CurrentStatus { get; private set; }
 
     public void RegisterTrackableEventHandler(ITrackableEventHandler handler)
     {
@@ -34,8 +35,8 @@ public abstract class TrackableBehaviour : MonoBehaviour
     /// <summary>The tracker's report: each handler, in the order they registered, hears of the change.</summary>
     public void SetStatus(Status newStatus)
     {
-        Status previous = CurrentStatus;
-        CurrentStatus = newStatus;
+        Status previous = status;
+        status = newStatus;
         foreach (ITrackableEventHandler handler in handlers.ToArray())
         {
             try

@@ -46,7 +46,6 @@ namespace UnityEngine
                     Instance(i);
                 return (Material[])shared.Clone();
             }
-            set { sharedMaterials = value; }
         }
 
         Material Instance(int i)
