@@ -64,11 +64,6 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
-        public static Color white
-        {
-            get { return new Color(1f, 1f, 1f, 1f); }
-        }
     }
 
     public struct Rect

@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
+        public Color color = new Color(1f, 1f, 1f, 1f);
         public Shader shader;
         public Texture mainTexture;
 
