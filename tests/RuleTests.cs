@@ -5,11 +5,6 @@ using static Scene;
 /// <summary>The rules that the jobs rest on, where a fault would hide.</summary>
 public class RuleTests
 {
-    static GUI.Control Drawn(string kind, string style)
-    {
-        return GUI.drawn.Find(c => c.kind == kind && c.style == style);
-    }
-
     [Fact]
     public void ScreenGui_ScalesTheBarByTheSmallerRatioOfItsOrientation()
     {

@@ -52,14 +52,15 @@ static class Scene
         get { return Get<Light>("Point light").intensity; }
     }
 
+    /// <summary>The control of that kind and style that OnGUI drew in the last frame.</summary>
+    public static GUI.Control Drawn(string kind, string style)
+    {
+        return GUI.drawn.Find(c => c.kind == kind && c.style == style);
+    }
+
     public static string Background(string style)
     {
-        foreach (GUI.Control c in GUI.drawn)
-        {
-            if (c.style == style)
-                return c.background.name;
-        }
-        return null;
+        return Drawn("Button", style).background.name;
     }
 
     public static void NoErrors()

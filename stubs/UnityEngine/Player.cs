@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<MonoBehaviour> unstarted = new List<MonoBehaviour>();
         static readonly Dictionary<int, System.Action> levels = new Dictionary<int, System.Action>();
-        static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
         static int pendingLevel = -1;
         internal static double time;
         static double fixedTime;
@@ -147,7 +147,7 @@ namespace UnityEngine
         /// </summary>
         internal static MethodInfo FindMethod(Type type, string name, int parameterCount)
         {
-            string key = type.FullName + "." + name + "/" + parameterCount;
+            (Type, string, int) key = (type, name, parameterCount);
             MethodInfo found;
             if (messages.TryGetValue(key, out found))
                 return found;
