@@ -81,7 +81,7 @@ public class Fade : Action {
 								}
 
 								ms.color = color;
-								_target.renderer.material = ms;
+								_target.renderer.materials = ma;
 						}
 				}
 		}

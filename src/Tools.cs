@@ -42,8 +42,7 @@ public class Tools  {
 		
 		if (t.renderer) {
 			
-			// Every material on the root takes the RGB of the first material. Only the alpha
-			// becomes v.
+			// Every material on the root keeps its RGB. Only the alpha becomes v.
 			Color c = t.renderer.material.color;
 			
 			Material[] ms = t.renderer.materials;
@@ -51,9 +50,9 @@ public class Tools  {
 			foreach (Material m in ms) {
 				
 				{
-					
+					c = m.color;
 					m.color = new Color(c.r,c.g,c.b,v);
-					t.renderer.material = m;
+					t.renderer.materials = ms;
 				}
 				
 			}
@@ -82,9 +81,9 @@ public class Tools  {
 			foreach (Material m in ms) {
 				
 				{
-					
+					c = m.color;
 					m.color = new Color(c.r,c.g,c.b,v);
-					r.material = m;
+					r.materials = ms;
 				}
 				
 			}

@@ -278,6 +278,9 @@ public class JobTests
         EnterAR();
         Fade fadeIn = Faded(0f, f => f.fadeIn(f.transform, 1f));
         Fade fadeOut = Faded(1f, f => f.fadeOut(f.transform, 1f));
+        Material green = new Material(fadeOut.renderer.sharedMaterial);
+        green.color = new Color(0f, 1f, 0f, 1f);
+        fadeOut.renderer.sharedMaterials = new[] { fadeOut.renderer.sharedMaterial, green };
         Fade inOut = Faded(0f, f => f.fadeInOut(f.transform, 1f, KFadeType.kfadeInOut));
         Scale to = Scaled(s => s.scaleTo(s.transform, 1f, 0.5f));
         Scale by = Scaled(s => s.scaleBy(s.transform, 1f, 0.5f));
@@ -286,7 +289,9 @@ public class JobTests
         Get<Uterus>("Uterus_02").fadeOut();
         Do("wait 1.1");
         Assert.True(fadeIn._isEnd && fadeIn.renderer.sharedMaterial.color.a >= 1f);
-        Assert.True(fadeOut._isEnd && fadeOut.renderer.sharedMaterial.color.a <= 0f);
+        Assert.True(fadeOut._isEnd);
+        Material[] faded = fadeOut.renderer.sharedMaterials;
+        Assert.True(faded[0].color.r == 1f && faded[1].color.g == 1f && faded[0].color.a <= 0f && faded[1].color.a <= 0f);
         Assert.False(inOut._isEnd);
         Assert.True(inOut.renderer.sharedMaterial.color.a > 0.8f);
         AssertScale(new Vector3(1.5f, 1.5f, 1.5f), to);

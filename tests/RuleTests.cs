@@ -124,15 +124,15 @@ public class RuleTests
         Assert.True(rootRenderer.enabled && childRenderer.enabled);
 
         Tools.setOpacityAll(root.transform, 0.5f);
-        Assert.All(rootRenderer.sharedMaterials, m => Assert.Equal(new Color(1f, 0f, 0f, 0.5f), m.color));
+        Assert.Equal(new[] { new Color(1f, 0f, 0f, 0.5f), new Color(0f, 1f, 0f, 0.5f) }, System.Array.ConvertAll(rootRenderer.sharedMaterials, m => m.color));
         Assert.Equal(new Color(0f, 0f, 1f, 0.5f), childRenderer.sharedMaterial.color);
 
         Tools.changeShaderAll(rootRenderer, "Transparent/Diffuse");
         Assert.All(rootRenderer.sharedMaterials, m => Assert.Equal("Transparent/Diffuse", m.shader.name));
 
-        Tools.hide("child");
-        Assert.False(childRenderer.enabled);
-        Assert.Equal(0f, childRenderer.sharedMaterial.color.a);
+        Tools.hide("root");
+        Assert.False(rootRenderer.enabled);
+        Assert.Equal(new[] { new Color(1f, 0f, 0f, 0f), new Color(0f, 1f, 0f, 0f) }, System.Array.ConvertAll(rootRenderer.sharedMaterials, m => m.color));
 
         Assert.True(Tools.isPortrait(768, 1024));
         Assert.True(Tools.isPortrait(800, 800));

@@ -46,6 +46,7 @@ namespace UnityEngine
                     Instance(i);
                 return (Material[])shared.Clone();
             }
+            set { shared = (Material[])value.Clone(); }
         }
 
         Material Instance(int i)
