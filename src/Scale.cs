@@ -15,23 +15,36 @@ public class Scale : Action {
 	{
 			_target = t;
 			_duration = dt;
-			_nsx = scaleTo;
-			_nsy = scaleTo;
-			_nsz = scaleTo;
+			_nsx = scaleTo - t.localScale.x;
+			_nsy = scaleTo - t.localScale.y;
+			_nsz = scaleTo - t.localScale.z;
 			_used_Dt = dt;
+			_isEnd = false;
 	}
 
 	public void scaleBy (Transform t, float dt, float scaleBy)
 	{
 			_target = t;
 			_duration = dt;
-			_nsx = transform.localScale.x + scaleBy;
-			_nsy = transform.localScale.y + scaleBy;
-			_nsz = transform.localScale.z + scaleBy;
+			_nsx = scaleBy;
+			_nsy = scaleBy;
+			_nsz = scaleBy;
 			_used_Dt = dt;
+			_isEnd = false;
 	}
 
 	public void scaleTo (Transform t, float dt, float sx, float sy)
+	{
+			_target = t;
+			_duration = dt;
+			_nsx = sx - t.localScale.x;
+			_nsy = sy - t.localScale.y;
+			_nsz = 0;
+			_used_Dt = dt;
+			_isEnd = false;
+	}
+
+	public void scaleBy (Transform t, float dt, float sx, float sy)
 	{
 			_target = t;
 			_duration = dt;
@@ -39,16 +52,7 @@ public class Scale : Action {
 			_nsy = sy;
 			_nsz = 0;
 			_used_Dt = dt;
-	}
-
-	public void scaleBy (Transform t, float dt, float sx, float sy)
-	{
-			_target = t;
-			_duration = dt;
-			_nsx = transform.localScale.x + sx;
-			_nsy = transform.localScale.y + sy;
-			_nsz = 0;
-			_used_Dt = dt;
+			_isEnd = false;
 	}
 
 	public override void startWithTarget ()
@@ -58,7 +62,7 @@ public class Scale : Action {
 
 					Vector3 scale = _target.localScale;
 					// Adds _ns/_duration per second, so the full _ns is added over the run. For
-					// example, scaleTo(t, 2, 0.5) from scale 1 ends near 1.5.
+					// example, scaleTo(t, 2, 0.5) from scale 1 ends near 0.5.
 					scale += new  Vector3 (_nsx / _duration * Time.deltaTime, _nsy / _duration * Time.deltaTime, _nsz / _duration * Time.deltaTime);
 					_target.localScale = scale;
 

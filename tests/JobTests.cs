@@ -286,6 +286,9 @@ public class JobTests
         Scale by = Scaled(s => s.scaleBy(s.transform, 1f, 0.5f));
         Scale to2 = Scaled(s => s.scaleTo(s.transform, 1f, 0.5f, 0.25f));
         Scale by2 = Scaled(s => s.scaleBy(s.transform, 1f, 0.5f, 0.25f));
+        Transform other = new GameObject("other").transform;
+        other.localScale = new Vector3(2f, 2f, 2f);
+        Scale byOther = Scaled(s => s.scaleBy(other, 1f, 0.5f));
         Get<Uterus>("Uterus_02").fadeOut();
         Do("wait 1.1");
         Assert.True(fadeIn._isEnd && fadeIn.renderer.sharedMaterial.color.a >= 1f);
@@ -294,11 +297,14 @@ public class JobTests
         Assert.True(faded[0].color.r == 1f && faded[1].color.g == 1f && faded[0].color.a <= 0f && faded[1].color.a <= 0f);
         Assert.False(inOut._isEnd);
         Assert.True(inOut.renderer.sharedMaterial.color.a > 0.8f);
-        AssertScale(new Vector3(1.5f, 1.5f, 1.5f), to);
-        AssertScale(new Vector3(2.5f, 2.5f, 2.5f), by);
-        AssertScale(new Vector3(1.5f, 1.25f, 1f), to2);
-        AssertScale(new Vector3(2.5f, 2.25f, 1f), by2);
+        AssertScale(new Vector3(0.5f, 0.5f, 0.5f), to);
+        AssertScale(new Vector3(1.5f, 1.5f, 1.5f), by);
+        AssertScale(new Vector3(0.5f, 0.25f, 1f), to2);
+        AssertScale(new Vector3(1.5f, 1.25f, 1f), by2);
+        AssertScale(new Vector3(2.5f, 2.5f, 2.5f), byOther);
+        to.scaleTo(to.transform, 1f, 2f);
         Do("wait 1.1");
+        AssertScale(new Vector3(2f, 2f, 2f), to);
         Assert.True(inOut._isEnd && inOut.renderer.sharedMaterial.color.a <= 0f);
         Assert.True(Alpha("Uterus_whole") <= 0f);
         NoErrors();
@@ -327,7 +333,7 @@ public class JobTests
     static void AssertScale(Vector3 expected, Scale scale)
     {
         Assert.True(scale._isEnd);
-        Vector3 s = scale.transform.localScale;
+        Vector3 s = scale._target.localScale;
         Assert.True(Vector3.Distance(expected, s) < 0.05f, s.ToString());
     }
 }
