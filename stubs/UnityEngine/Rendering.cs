@@ -46,7 +46,7 @@ namespace UnityEngine
                     Instance(i);
                 return (Material[])shared.Clone();
             }
-            set { shared = (Material[])value.Clone(); }
+            set { sharedMaterials = value; }
         }
 
         Material Instance(int i)
