@@ -162,7 +162,7 @@ public class Develop : BaseObject
 	{
 		int nextStage = (int)t["nextStage"];
 		
-		float nextTime = (float)0;
+		float nextTime = 0;
 		float holdTime = (float)t["StageTime"];
 		float waitTime = (float)t["waitTime"];
 		
@@ -320,7 +320,7 @@ public class Develop : BaseObject
 	public IEnumerator updateDevelopStage2(Hashtable t)
 	{
 		int nextStage = (int)t["nextStage"];
-		float nextTime = (float)0;
+		float nextTime = 0;
 		float holdTime = (float)t["StageTime"];
 		float waitTime = (float)t["waitTime"];
 		float fadeTime = 3;
@@ -429,7 +429,7 @@ public class Develop : BaseObject
 	public IEnumerator updateDevelopStage_bak(Hashtable t)
 	{
 		int nextStage = (int)t["nextStage"];
-		float nextTime = (float)0;
+		float nextTime = 0;
 		float holdTime = (float)t["StageTime"];
 		float waitTime = (float)t["waitTime"];
 		float fadeTime = 3;

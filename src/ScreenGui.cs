@@ -31,13 +31,13 @@ public class ScreenGui : MonoBehaviour {
 
 			float stdScreenW = 1024;
 			float stdScreenH = 768;
-			float sw = (float)screenW/stdScreenW;
-			float sh = (float)screenH/stdScreenH;
+			float sw = screenW/stdScreenW;
+			float sh = screenH/stdScreenH;
 			// The uniform scale is the smaller axis ratio, so the bar fits both dimensions. For
 			// example, 1280x720 gives sw=1.25 and sh=0.9375, so s=0.9375.
 			float s = (sw >= sh)? sh : sw;
 
-			float screenRatio = (float)screenW/(float)screenH;
+			float screenRatio = (float)screenW/screenH;
 			float stdScreenRatio = screenRatio;
 			if(screenW>= screenH){
 				stdScreenRatio = 1.0f*s;
@@ -47,8 +47,8 @@ public class ScreenGui : MonoBehaviour {
 				// still gives s=0.9375 rather than a squeezed value.
 				stdScreenW = 768;
 				stdScreenH = 1024;
-				sw = (float)screenW/stdScreenW;
-				sh = (float)screenH/stdScreenH;
+				sw = screenW/stdScreenW;
+				sh = screenH/stdScreenH;
 				s = (sw >= sh)? sh : sw;
 
 				stdScreenRatio = 1.0f*s;
