@@ -33,19 +33,6 @@ public class CellDivision : BaseObject {
 	
 		void updateLabelOrientation ()
 		{
-				Vector3 pos_0 = GameObject.Find ("ARCamera").transform.localPosition;
-
-				float a = pos_0.z;
-				float y = 0f;
-				float x = 0f;
-				float dY = pos_0.y - y;
-				float dX = pos_0.x - x;
-
-				float n_angleY = Mathf.Atan (dX / a);
-				n_angleY *= Mathf.Rad2Deg;
-				float n_angleX = Mathf.Atan (dY / a);
-				n_angleX *= Mathf.Rad2Deg;
-		
 				// Labels turn toward the camera only beyond 25 units from the cell-division label.
 				// Closer in, they keep their last orientation.
 				float dis0 = Vector3.Distance (Tools.getGameObject ("Text-cell division").transform.position, Tools.getGameObject ("ARCamera").transform.position);

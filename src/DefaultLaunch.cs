@@ -21,7 +21,6 @@ public class DefaultLaunch : MonoBehaviour {
 			// 1280x800 gives min(1.25, 1.04) = 1.04.
 			float currentScale = (scaleW >= scaleH ? scaleH : scaleW);
 
-			float value=1.0f * sw / sh;
 			float scale;
 			if(sw>=sh)
 			{

@@ -97,13 +97,6 @@ public class Develop : BaseObject
 	}
 
 	void updateLabelOrientation(){
-		Vector3 a = GameObject.Find("ARCamera").transform.localPosition;
-		float d = a.z;
-		float e = 0;
-		float f = a.y - e;
-		float angle = Mathf.Atan(f/d);
-		angle *= Mathf.Rad2Deg;
-		
 		float distance = Vector3.Distance(Tools.getGameObject("Text-4").transform.position,
 		                                  Tools.getGameObject("ARCamera").transform.position);		
 		// Labels turn to face the camera only when it is more than 25 units from the week 4
@@ -140,7 +133,6 @@ public class Develop : BaseObject
 			// in physics time and the turn is 1 degree per fixed step.
 			rotateMaxTime -= Time.deltaTime;	
 			if(rotateMaxTime >0){
-				float speed = Time.deltaTime;
 				Tools.getGameObject("4week").transform.localEulerAngles -= new Vector3(0,1,0);
 				Tools.getGameObject("week8").transform.localEulerAngles -= new Vector3(0,1,0);
 				Tools.getGameObject("week013").transform.localEulerAngles -= new Vector3(0,1,0);

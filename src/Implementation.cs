@@ -36,22 +36,6 @@ public class Implementation : BaseObject
 
     void updateLabelOrientation()
     {
-        Vector3 camPosition = GameObject.Find("ARCamera").transform.localPosition;
-        float distanceZtoCam = camPosition.z;
-        float distanceZtoObject = 0.0f;
-        float distanceZdiff = distanceZtoCam - distanceZtoObject;
-
-        float camLocalPosXZero = 0.0f;
-        float camLocalPosYZero = 0.0f;
-        float Ydiff = camPosition.y - camLocalPosYZero;
-        float Xdiff = camPosition.x - camLocalPosXZero;
-
-        float x = Mathf.Atan(Xdiff / distanceZdiff);
-        x = x * Mathf.Rad2Deg;
-
-        float y = Mathf.Atan(Ydiff / distanceZdiff);
-        y = y * Mathf.Rad2Deg;
-
         float dis = Vector3.Distance(Tools.getGameObject("Text-implantationv2").transform.position, Tools.getGameObject("ARCamera").transform.position);
         if (dis > 25)
         {

@@ -119,22 +119,6 @@ public class Ovary : BaseObject
 
     void updateLabelOrientation()
     {
-        Vector3 camPosition = GameObject.Find("ARCamera").transform.localPosition;
-        float distanceZtoCam = camPosition.z;
-        float distanceZtoObject = 0.0f;
-        float distanceZdiff = distanceZtoCam - distanceZtoObject;
-
-        float camLocalPosXZero = 0.0f;
-        float camLocalPosYZero = 0.0f;
-        float Ydiff = camPosition.y - camLocalPosYZero;
-        float Xdiff = camPosition.x - camLocalPosXZero;
-
-        float x = Mathf.Atan(Xdiff / distanceZdiff);
-        x = x * Mathf.Rad2Deg;
-
-        float y = Mathf.Atan(Ydiff / distanceZdiff);
-        y = y * Mathf.Rad2Deg;
-
         float dis = Vector3.Distance(Tools.getGameObject("fertilizationS13-a").transform.position, Tools.getGameObject("ARCamera").transform.position);
         // Uses the ovary root's distance, not a label's, for the 25-unit face-camera threshold.
         if (dis > 25)

@@ -95,10 +95,5 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Rad2Deg = (float)(180.0 / Math.PI);
-
-        public static float Atan(float f)
-        {
-            return (float)Math.Atan(f);
-        }
     }
 }
