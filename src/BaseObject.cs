@@ -140,9 +140,9 @@ public class BaseObject : MonoBehaviour {
 		public void animationFadeIn (float time)
 		{
 				Tools.setOpacityAll (this.gameObject.transform, 0.0f);
-				Fade fadeOut = this.gameObject.GetComponent<Fade> ();
-				fadeOut.fade (this.gameObject.transform, time, KFadeType.kfadeIn);
-				getHandeler ().runAction (fadeOut);
+				Fade fadeIn = this.gameObject.GetComponent<Fade> ();
+				fadeIn.fade (this.gameObject.transform, time, KFadeType.kfadeIn);
+				getHandeler ().runAction (fadeIn);
 		}
 
 		public void animationFadeOut (Transform t, float time)
@@ -157,9 +157,9 @@ public class BaseObject : MonoBehaviour {
 		public	void animationFadeIn (Transform t, float time)
 		{
 				Tools.setOpacityAll (this.gameObject.transform, 0.0f);
-				Fade fadeOut = this.gameObject.GetComponent<Fade> ();
-				fadeOut.fade (t, time, KFadeType.kfadeIn);
-				getHandeler ().runAction (fadeOut);
+				Fade fadeIn = this.gameObject.GetComponent<Fade> ();
+				fadeIn.fade (t, time, KFadeType.kfadeIn);
+				getHandeler ().runAction (fadeIn);
 		}
 
 		public virtual void complete (string ani)

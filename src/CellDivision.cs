@@ -179,9 +179,9 @@ public class CellDivision : BaseObject {
 
 		public void startUpdateLabel (int count, float delay)
 		{
-				Vector2 m=new Vector2 (count, delay);
+				Vector2 data=new Vector2 (count, delay);
 				// Started by name, so StopAllCoroutines in reset or OnPause ends the chain.
-				StartCoroutine ("updateLabel", m);
+				StartCoroutine ("updateLabel", data);
 		}
 	
 		public	IEnumerator	cellDivisionFrame (int frameIndex)

@@ -38,12 +38,12 @@ public class MainApplication : MonoBehaviour
             uterus.reset();
             uterus.show();
 
-            Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-            Transform o = overy.GetComponent<Transform>();
+            Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+            Transform o = ovary.GetComponent<Transform>();
             Tools.setVisibleAll(o, false);
 
-            CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-            Transform cd = celldivide_lable.GetComponent<Transform>();
+            CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+            Transform cd = cellDivision.GetComponent<Transform>();
             Tools.setVisibleAll(cd,false);
 
             Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
@@ -63,16 +63,16 @@ public class MainApplication : MonoBehaviour
             // it is reset but stays hidden.
             bool visiable = StageMgr.sharedMgr().gameStage == KGameStage.stage_felization ? true : false;
 
-            Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-            Transform o = overy.GetComponent<Transform>();
-            overy.reset();
+            Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+            Transform o = ovary.GetComponent<Transform>();
+            ovary.reset();
             Tools.setVisibleAll(o, visiable);
 
             Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
             implementation.hide();
 
-            CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-            Transform cd = celldivide_lable.GetComponent<Transform>();
+            CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+            Transform cd = cellDivision.GetComponent<Transform>();
             Tools.setVisibleAll(cd, false);
 
             Develop develop = Tools.getGameObject("develop22").GetComponent<Develop>();
@@ -84,16 +84,16 @@ public class MainApplication : MonoBehaviour
             Uterus uterus = Tools.getGameObject("Uterus_02").GetComponent<Uterus>();
             uterus.hide();
 
-            Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-            overy.hide();
+            Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+            ovary.hide();
 
             Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
             implementation.hide();
 
             Tools.getGameObject("Point light").light.intensity = 0.8f;
-            CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-            celldivide_lable.show();
-            celldivide_lable.reset();
+            CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+            cellDivision.show();
+            cellDivision.reset();
 
             Develop develop = Tools.getGameObject("develop22").GetComponent<Develop>();
             develop.hide();
@@ -106,15 +106,15 @@ public class MainApplication : MonoBehaviour
             Uterus uterus = Tools.getGameObject("Uterus_02").GetComponent<Uterus>();
             uterus.hide();
 
-            Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-            overy.hide();
+            Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+            ovary.hide();
             // The earlier stages are also paused here so their coroutines or clips do not keep
             // running behind the visible stage.
-            overy.OnPause();
+            ovary.OnPause();
 
-            CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-            celldivide_lable.hide();
-            celldivide_lable.OnPause();
+            CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+            cellDivision.hide();
+            cellDivision.OnPause();
 
 
             Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
@@ -130,13 +130,13 @@ public class MainApplication : MonoBehaviour
             Uterus uterus = Tools.getGameObject("Uterus_02").GetComponent<Uterus>();
             uterus.hide();
 
-            Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-            overy.hide();
-            overy.OnPause();
+            Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+            ovary.hide();
+            ovary.OnPause();
 
-            CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-            celldivide_lable.hide();
-            celldivide_lable.OnPause();
+            CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+            cellDivision.hide();
+            cellDivision.OnPause();
 
             Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
             implementation.hide();
@@ -157,10 +157,10 @@ public class MainApplication : MonoBehaviour
     /// </summary>
     public void pause()
     {
-        Ovary overy = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
-        overy.OnPause();
-        CellDivision celldivide_lable = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
-        celldivide_lable.OnPause();
+        Ovary ovary = Tools.getGameObject("fertilizationS13-a").GetComponent<Ovary>();
+        ovary.OnPause();
+        CellDivision cellDivision = Tools.getGameObject("Implantation_v3-a").GetComponent<CellDivision>();
+        cellDivision.OnPause();
         Implementation implementation = Tools.getGameObject("Implantation_v3-b").GetComponent<Implementation>();
         implementation.OnPause();
         Develop develop = Tools.getGameObject("develop22").GetComponent<Develop>();

@@ -24,9 +24,9 @@ public class Tools  {
 		}
 		
 		// GetComponentsInChildren includes t itself, so the root renderer is set again here.
-		Transform[]  goo = t.GetComponentsInChildren<Transform>();
+		Transform[]  children = t.GetComponentsInChildren<Transform>();
 		
-		foreach (Transform gt in goo) {
+		foreach (Transform gt in children) {
 			
 			if (gt.renderer) {
 				gt.renderer.enabled = v;
@@ -59,9 +59,9 @@ public class Tools  {
 			
 		}
 		
-		Transform[]  goo = t.GetComponentsInChildren<Transform>();
+		Transform[]  children = t.GetComponentsInChildren<Transform>();
 		
-		foreach (Transform gt in goo) {
+		foreach (Transform gt in children) {
 			
 			if (gt.renderer) {
 				
@@ -94,12 +94,12 @@ public class Tools  {
 	/// Compares the object name, not its tag. The search includes t itself and returns the first
 	/// match, or null if none.
 	/// </summary>
-	public static Transform FindChild(Transform t,string tag){
+	public static Transform FindChild(Transform t,string name){
 		
-		Transform[]  goo = t.GetComponentsInChildren<Transform>();
+		Transform[]  children = t.GetComponentsInChildren<Transform>();
 		
-		foreach (Transform gt in goo) {
-			if (gt.name == tag) {
+		foreach (Transform gt in children) {
+			if (gt.name == name) {
 				return gt;
 			}
 		}
