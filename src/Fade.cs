@@ -81,8 +81,8 @@ public class Fade : Action {
 								}
 
 								ms.color = color;
-								_target.renderer.materials = ma;
 						}
+						_target.renderer.materials = ma;
 				}
 		}
 

@@ -43,19 +43,17 @@ public class Tools  {
 		if (t.renderer) {
 			
 			// Every material on the root keeps its RGB. Only the alpha becomes v.
-			Color c = t.renderer.material.color;
-			
 			Material[] ms = t.renderer.materials;
 			
 			foreach (Material m in ms) {
 				
 				{
-					c = m.color;
+					Color c = m.color;
 					m.color = new Color(c.r,c.g,c.b,v);
-					t.renderer.materials = ms;
 				}
 				
 			}
+			t.renderer.materials = ms;
 			
 		}
 		
@@ -74,19 +72,17 @@ public class Tools  {
 	
 	public static void setOpacity(Renderer r, float v){
 		if (r) {
-			Color c = r.material.color;
-			
 			Material[] ms = r.materials;
 			
 			foreach (Material m in ms) {
 				
 				{
-					c = m.color;
+					Color c = m.color;
 					m.color = new Color(c.r,c.g,c.b,v);
-					r.materials = ms;
 				}
 				
 			}
+			r.materials = ms;
 		}
 	}
 	
